@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+
+namespace Jalnerel.Colorimeter.Components
+{
+    public class SortableBindingList<T> : BindingList<T>
+    {
+        public void Sort()
+        {
+            // Sorts the backing list in place using the default comparer, so T must be comparable,
+            // and no list-changed event is raised.
+            if (this.Items is List<T> baseList)
+            {
+                baseList.Sort();
+            } 
+        }
+    }
+}
