@@ -4,6 +4,7 @@ using Jalnerel.Colorimeter.Components.Graph;
 using Jalnerel.Colorimeter.Components.Localization;
 using Jalnerel.Colorimeter.Components.Project;
 using System.Windows.Forms;
+using ReadingType = Jalnerel.Colorimeter.Components.Project.ReadingType;
 
 namespace Jalnerel.Colorimeter.CustomControls
 {

@@ -401,17 +401,12 @@ namespace Jalnerel.Colorimeter.Components.Project
 					fileStream = new FileStream(filePath, FileMode.Create);
 					binaryWriter = new BinaryWriter(fileStream);
 					memoryStream = new MemoryStream();
-					deflateStream = new DeflateStream(memoryStream, CompressionLevel.SmallestSize);
+					deflateStream = new DeflateStream(memoryStream, CompressionLevel.Optimal);
 					var x = new XmlSerializer(typeof(Project));
 					x.Serialize(deflateStream, P);
-					// The Deflate stream is not flushed or closed before the buffer is copied, so
-					// the last compressed block may still be held in the Deflate stream at this
-					// point.
-					byte[] bytes = new byte[(int)memoryStream.Length];
-					memoryStream.Position = 0;
-					memoryStream.Read(bytes, 0, bytes.Length);
-					binaryWriter.Write(bytes);
 					deflateStream.Close();
+					byte[] bytes = memoryStream.ToArray();
+					binaryWriter.Write(bytes);
 					memoryStream.Close();
 					binaryWriter.Close();
 					fileStream.Close();

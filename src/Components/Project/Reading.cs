@@ -6,7 +6,8 @@ namespace Jalnerel.Colorimeter.Components.Project
 	public enum ReadingType
 	{
 		NUMERIC,
-		LABEL
+		LABEL,
+		INTERVAL
 	}
 
 	[Serializable()]

@@ -1,0 +1,26 @@
+using Jalnerel.Colorimeter.Components.ColorimeterSupport;
+using Jalnerel.Colorimeter.Components.Project;
+
+namespace Jalnerel.Colorimeter.Tests;
+
+public class ProjectFileTests
+{
+    [Fact]
+    public void SavedProjectLoadsBackWithItsReadings()
+    {
+        var tree = new TreeView();
+        var pm = new ProjectManager(tree);
+        var sequence = new Sequence("pH run", "first", SequenceType.UNTIMED, ReadingType.NUMERIC, "pH");
+        sequence.Readings.Add(new Reading("4", 44.7f, "acid", ReadingType.NUMERIC, ColorimeterColor.Green));
+        pm.AddSequence(pm.GetExperiments()![0].Id, sequence);
+        string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".mpr");
+
+        pm.SaveProject(path);
+        ProjectManager loaded = ProjectManager.LoadProject(path, tree)!;
+
+        Sequence back = loaded.GetExperiments()![0].Sequences.Single();
+        Assert.Equal("pH run", back.Name);
+        Assert.Equal(44.7f, back.Readings.Single().Transmittance);
+        Assert.Equal(ColorimeterColor.Green, back.Readings.Single().Color);
+    }
+}
