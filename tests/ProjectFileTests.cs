@@ -23,4 +23,21 @@ public class ProjectFileTests
         Assert.Equal(44.7f, back.Readings.Single().Transmittance);
         Assert.Equal(ColorimeterColor.Green, back.Readings.Single().Color);
     }
+
+    [Fact]
+    public void ExportedXmlImportsBackAndABrokenFileIsRefused()
+    {
+        var tree = new TreeView();
+        var pm = new ProjectManager(tree);
+        pm.AddExperiment(new Experiment("Dyes", "food colouring"));
+        string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+
+        Assert.True(pm.ExportXMLFile(path));
+        ProjectManager imported = ProjectManager.ImportXMLFile(path, tree)!;
+
+        Assert.Equal(new[] { "An Experiment", "Dyes" }, imported.GetExperiments()!.Select(e => e.Name));
+        Assert.True(imported.Dirty);
+        File.WriteAllText(path, "<Project><Experiments>");
+        Assert.Null(ProjectManager.ImportXMLFile(path, tree));
+    }
 }
