@@ -1,9 +1,13 @@
+using System.Diagnostics;
 using System.Reflection;
 using ProgramArguments = Jalnerel.Colorimeter.Components.ProgramArguments;
 using Jalnerel.Colorimeter.Components.ColorimeterSupport;
 using Jalnerel.Colorimeter.Components.Project;
+using Jalnerel.Colorimeter.CustomControls;
 using Jalnerel.Colorimeter.SubForms;
 using Jalnerel.Colorimeter.SubForms.Dialogs;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Jalnerel.Colorimeter.Tests;
 
@@ -20,6 +24,7 @@ public class MainFormTests : IDisposable
     {
         var pm = new ProjectManager(new TreeView());
         pm.SaveProject(projectFile);
+        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
         main = new MainForm(new CurrentReading(), new ProgramArguments(projectFile));
         main.Show();
         Application.DoEvents();
@@ -256,5 +261,36 @@ public class MainFormTests : IDisposable
         AnswerMessageBoxes("No");
         main.Close();
         Assert.False(main.Visible);
+    }
+
+    [Fact]
+    public void BluetoothColorimeterConnectsAndItsReadingsReachTheWindow()
+    {
+        BluetoothTests.UseStandInDevice("2C 01 00 01");
+        Control bluetooth = Field<Control>(Field<Control>(main, "myColorimeter"), "bluetoothColorimeter");
+        var panel = Field<ColourimeterPanel>(main, "cpMain");
+        Field<Button>(bluetooth, "cmdConnect").PerformClick();
+        Field<Button>(bluetooth, "cmdScan").PerformClick();
+        WaitFor(() => Field<ComboBox>(bluetooth, "ddDevices").Items.Count == 1);
+        Field<Button>(bluetooth, "cmdConnect").PerformClick();
+        WaitFor(() => panel.GetColourimeterReading().On);
+
+        Assert.Equal(ColorimeterColor.Green, panel.GetColourimeterReading().Color);
+        Assert.Equal("0.523", Field<Label>(panel, "labReading").Text);
+        Click("timedToolStripMenuItem");
+        Assert.Single(main.MdiChildren.OfType<ContinuousReading>());
+        Field<Button>(bluetooth, "cmdDisconnect").PerformClick();
+        WaitFor(() => Field<Label>(panel, "labReading").Text == "DIS");
+    }
+
+    private static void WaitFor(Func<bool> condition)
+    {
+        var waited = Stopwatch.StartNew();
+        while (!condition())
+        {
+            Assert.True(waited.Elapsed < TimeSpan.FromSeconds(10));
+            Application.DoEvents();
+            Thread.Sleep(20);
+        }
     }
 }
