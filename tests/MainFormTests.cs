@@ -283,6 +283,19 @@ public class MainFormTests : IDisposable
         WaitFor(() => Field<Label>(panel, "labReading").Text == "DIS");
     }
 
+    [Fact]
+    public void ChoosingALanguageChangesTheTextsShown()
+    {
+        Click("germanToolStripMenuItem");
+        string german = Field<ToolStripItem>(main, "fileToolStripMenuItem").Text;
+        bool germanChecked = Field<ToolStripMenuItem>(main, "germanToolStripMenuItem").Checked;
+        Click("englishToolStripMenuItem");
+
+        Assert.Equal("Datei", german);
+        Assert.True(germanChecked);
+        Assert.Equal("File", Field<ToolStripItem>(main, "fileToolStripMenuItem").Text);
+    }
+
     private static void WaitFor(Func<bool> condition)
     {
         var waited = Stopwatch.StartNew();

@@ -1,6 +1,7 @@
 // Ignore Spelling: Colorimeter
 
 using Jalnerel.Colorimeter.Components.ColorimeterSupport;
+using Jalnerel.Colorimeter.Components.Localization;
 
 namespace Jalnerel.Colorimeter.CustomControls;
 
@@ -39,5 +40,15 @@ public partial class ManualColorimeter : UserControl
     public ManualColorimeter()
     {
         InitializeComponent();
+    }
+
+    public void Localize()
+    {
+        labReading.Text = Localization.GetString("Reading");
+        radTransmittance.Text = Localization.GetString("Transmittance");
+        radAbsorbance.Text = Localization.GetString("Absorbance");
+        radRed.Text = Localization.GetString("Red");
+        radGreen.Text = Localization.GetString("Green");
+        radBlue.Text = Localization.GetString("Blue");
     }
 }

@@ -99,6 +99,7 @@ public class SeperateEvents : Form, ILocalizedForm
         labLabel.Text = Localization.GetString("Label");
         cmdTakeReading.Text = Localization.GetString("TakeReading");
         cmdSave.Text = Localization.GetString("Save");
+        manualColorimeter.Localize();
     }
 
     #region Windows Form Designer generated code
