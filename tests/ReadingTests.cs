@@ -39,14 +39,18 @@ public class ReadingTests
         Draw(graph, bitmap);
         Assert.Equal(0, Count(bitmap, Color.Magenta));
 
+        // A repaint of only part of the surface lays the points out where the full draw did.
+        Draw(graph, bitmap, new Rectangle(200, 150, 200, 150));
         graph.SelectPoint(380, 20);
         Draw(graph, bitmap);
         Assert.True(Count(bitmap, Color.Magenta) > 100);
     }
 
-    private static void Draw(Graph graph, Bitmap bitmap)
+    private static void Draw(Graph graph, Bitmap bitmap, Rectangle? clip = null)
     {
         using Graphics g = Graphics.FromImage(bitmap);
+        if (clip != null)
+            g.SetClip(clip.Value);
         graph.DrawGraph(g);
     }
 

@@ -70,6 +70,8 @@ namespace Jalnerel.Colorimeter.Components.Graph
 
         public void DrawGraph(Graphics g)
         {
+            // A partial repaint clips to the part being repainted; the plot takes the whole surface.
+            g.ResetClip();
             RectangleF area = g.VisibleClipBounds;
             int width = (int)area.Width - MARGIN_LEFT - MARGIN_OTHER;
             int height = (int)area.Height - MARGIN_BOTTOM - MARGIN_OTHER;
