@@ -15,6 +15,7 @@ namespace Jalnerel.Colorimeter.Tests;
 /// Runs the main window's jobs as a user does: menu clicks, with each dialog that they open
 /// answered while it is shown.
 /// </summary>
+[Collection(nameof(UserSettings))]
 public class MainFormTests : IDisposable
 {
     private readonly string projectFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".mpr");

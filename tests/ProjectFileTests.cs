@@ -3,6 +3,7 @@ using Jalnerel.Colorimeter.Components.Project;
 
 namespace Jalnerel.Colorimeter.Tests;
 
+[Collection(nameof(UserSettings))]
 public class ProjectFileTests
 {
     [Fact]
