@@ -77,14 +77,14 @@ public partial class MainForm : Form, ILocalizedForm
         // Load project file if passed
         if (_initialFile != string.Empty)
         {
-            PM = ProjectManager.LoadProject(_initialFile, tvProjects);
+            PM = ProjectManager.LoadProject(_initialFile, tvProjects) ?? new ProjectManager(tvProjects);
             ChangeTitle(PM.P.Name);
         }
         else if (RegistryManager.GetLastSavedFilename() != "" &&
                  File.Exists(RegistryManager.GetLastSavedFilename()))
         {
             // Load last project that was saved
-            PM = ProjectManager.LoadProject(RegistryManager.GetLastSavedFilename(), tvProjects);
+            PM = ProjectManager.LoadProject(RegistryManager.GetLastSavedFilename(), tvProjects) ?? new ProjectManager(tvProjects);
         }
         else
         {
@@ -390,7 +390,10 @@ public partial class MainForm : Form, ILocalizedForm
         {
             ProjectManager? tmpPm = ProjectManager.ImportXMLFile(dialogOpenFile.FileName, tvProjects);
             if (tmpPm != null)
+            {
                 PM = tmpPm;
+                ChangeTitle(dialogOpenFile.FileName);
+            }
         }
     }
 

@@ -24,7 +24,7 @@ public class BluetoothTests
     [Fact]
     public async Task WatcherFindsTheDeviceWhichConnectsAndSendsAReading()
     {
-        UseStandInDevice("2C 01 01 02");
+        UseStandInDevice("2C 01 01 02", "F4 01 00 01");
         var watcher = new JalnerelBluetoothLEAdvertisementWatcher();
         var found = new TaskCompletionSource<JalnerelBluetoothLEDevice>();
         watcher.DeviceDiscovered += d => found.TrySetResult(d);
@@ -36,14 +36,21 @@ public class BluetoothTests
         Assert.Equal("Test colorimeter", device.Name);
         Assert.Equal("No colorimeter connected", await new JalnerelBluetoothLEDevice("x", 1, _ => { }).Calibrate());
         Assert.True(await device.Connect());
-        var reading = new TaskCompletionSource<BluetoothColorimeterReading>();
-        device.ReadingReceived += (s, r) => reading.TrySetResult(r);
+        var readings = new List<BluetoothColorimeterReading>();
+        var second = new TaskCompletionSource<bool>();
+        device.ReadingReceived += (s, r) =>
+        {
+            readings.Add(r);
+            if (r.Color == ColorimeterColor.Green)
+                second.TrySetResult(true);
+        };
+        Assert.StartsWith("Successfully connected", await device.TestResults());
         Assert.StartsWith("Successfully connected", await device.TestResults());
         Assert.Equal("Color set complete", await device.SetLEDState(ColorimeterColor.Blue));
 
-        BluetoothColorimeterReading received = await Within(reading.Task);
+        await Within(second.Task);
+        BluetoothColorimeterReading received = Assert.Single(readings, r => r.Color == ColorimeterColor.Blue);
         Assert.Equal(30.0f, received.Transmission);
-        Assert.Equal(ColorimeterColor.Blue, received.Color);
         Assert.Equal(ColorimeterReadingType.TRANSMITTANCE, received.Type);
         device.Disconnect();
     }

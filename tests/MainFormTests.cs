@@ -1,6 +1,7 @@
 using System.Diagnostics;
 using System.Reflection;
 using ProgramArguments = Jalnerel.Colorimeter.Components.ProgramArguments;
+using RegistryManager = Jalnerel.Colorimeter.Components.RegistryManager;
 using Jalnerel.Colorimeter.Components.ColorimeterSupport;
 using Jalnerel.Colorimeter.Components.Project;
 using Jalnerel.Colorimeter.CustomControls;
@@ -242,6 +243,30 @@ public class MainFormTests : IDisposable
         Click("importXMLFileToolStripMenuItem");
         Assert.Equal(2, main.PM.ExperimentsCount);
         Assert.False(main.PM.Saved);
+    }
+
+    [Fact]
+    public void ABrokenProjectFileIsNeitherOpenedNorOverwritten()
+    {
+        string broken = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".mpr");
+        File.WriteAllText(broken, "not a project");
+        main.PM.AddExperiment(new Experiment("Dyes", ""));
+        AnswerFileDialog("dialogOpenFile", broken);
+        Click("loadProjectToolStripMenuItem");
+        Assert.Equal(2, main.PM.ExperimentsCount);
+
+        // Named at the start, and reopened as the last saved project.
+        foreach (string argument in new[] { broken, "" })
+        {
+            RegistryManager.SetLastSavedFilename(broken);
+            using var started = new MainForm(new CurrentReading(), new ProgramArguments(argument));
+            started.Show();
+            Application.DoEvents();
+            Assert.False(started.PM.Saved);
+            started.Close();
+        }
+
+        Assert.Equal("not a project", File.ReadAllText(broken));
     }
 
     [Fact]

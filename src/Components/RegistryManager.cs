@@ -14,7 +14,7 @@ namespace Jalnerel.Colorimeter.Components
             // Any registry failure is swallowed and reported as an empty path.
             try
             {
-                var rk = Registry.CurrentUser.OpenSubKey(@"Software\Jalnerel Ltd\Jalnerel Colorimeter");
+                using var rk = Registry.CurrentUser.OpenSubKey(@"Software\Jalnerel Ltd\Jalnerel Colorimeter");
                 string? val = rk?.GetValue("LastProject")?.ToString();
                 // A missing key or value also yields an empty string, never null.
                 return val ?? string.Empty;
@@ -45,6 +45,7 @@ namespace Jalnerel.Colorimeter.Components
                     rk = Registry.CurrentUser.CreateSubKey(@"Software\Jalnerel Ltd\Jalnerel Colorimeter");
                     rk.SetValue("LastProject", path);
                 }
+                rk.Close();
             }
             catch
             {
@@ -55,7 +56,7 @@ namespace Jalnerel.Colorimeter.Components
         {
             try
             {
-                RegistryKey? rk = Registry.CurrentUser.OpenSubKey(@"Software\Jalnerel Ltd\Jalnerel Colorimeter");
+                using RegistryKey? rk = Registry.CurrentUser.OpenSubKey(@"Software\Jalnerel Ltd\Jalnerel Colorimeter");
                 string? culture = rk?.GetValue("Culture")?.ToString();
 
                 // An empty or absent value falls back to the current thread culture.
@@ -85,6 +86,7 @@ namespace Jalnerel.Colorimeter.Components
                     rk = Registry.CurrentUser.CreateSubKey(@"Software\Jalnerel Ltd\Jalnerel Colorimeter");
                     rk.SetValue("Culture", culture);
                 }
+                rk.Close();
             }
             catch
             {

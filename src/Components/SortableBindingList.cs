@@ -8,10 +8,11 @@ namespace Jalnerel.Colorimeter.Components
         public void Sort()
         {
             // Sorts the backing list in place using the default comparer, so T must be comparable,
-            // and no list-changed event is raised.
+            // then tells bound controls that the whole list changed.
             if (this.Items is List<T> baseList)
             {
                 baseList.Sort();
+                this.ResetBindings();
             } 
         }
     }

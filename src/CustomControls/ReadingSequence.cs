@@ -180,6 +180,7 @@ namespace Jalnerel.Colorimeter.CustomControls
         {
             this.results = s;
             this.dgResults.DataSource = s.Readings;
+            resultsGraph.ClearPoints();
 
             if (this.enableGraph)
                 foreach (Reading r in s.Readings)

@@ -220,6 +220,8 @@ namespace Windows.Devices.Bluetooth.GenericAttributeProfile
 
     public sealed class GattCharacteristic(GattDeviceService service, Guid uuid)
     {
+        private bool notifying;
+
         public Guid Uuid { get; } = uuid;
         public GattDeviceService Service { get; } = service;
 
@@ -232,7 +234,8 @@ namespace Windows.Devices.Bluetooth.GenericAttributeProfile
 
         /// <summary>
         /// Enabling notifications on the readings characteristic sends the device's notifications,
-        /// one a second, until they run out or the device is disposed.
+        /// one a second, until they run out or the device is disposed; enabling them again sends
+        /// nothing more.
         /// </summary>
         public Task<GattCommunicationStatus> WriteClientCharacteristicConfigurationDescriptorAsync(GattClientCharacteristicConfigurationDescriptorValue value)
         {
@@ -240,7 +243,9 @@ namespace Windows.Devices.Bluetooth.GenericAttributeProfile
             if (device.Closed.IsCancellationRequested)
                 return Task.FromResult(GattCommunicationStatus.Unreachable);
 
-            if (value == GattClientCharacteristicConfigurationDescriptorValue.Notify && Uuid == SimulatedColorimeter.ReadingsCharacteristic)
+            if (value == GattClientCharacteristicConfigurationDescriptorValue.Notify && Uuid == SimulatedColorimeter.ReadingsCharacteristic && !notifying)
+            {
+                notifying = true;
                 _ = Task.Run(async () =>
                 {
                     foreach (byte[] notification in device.Simulated.Notifications)
@@ -251,6 +256,7 @@ namespace Windows.Devices.Bluetooth.GenericAttributeProfile
                         ValueChanged?.Invoke(this, new GattValueChangedEventArgs(new ByteBuffer(notification)));
                     }
                 });
+            }
 
             return Task.FromResult(GattCommunicationStatus.Success);
         }

@@ -88,7 +88,10 @@ namespace Jalnerel.Colorimeter.Components.BluetoothConnector
 
             // The device is not yet in the dictionary, so advertisements arriving during this
             // lookup each start their own lookup.
-            var deviceData = await BluetoothLEDevice.FromBluetoothAddressAsync(BluetoothAddressValue);
+            using var deviceData = await BluetoothLEDevice.FromBluetoothAddressAsync(BluetoothAddressValue);
+            // An advertiser that can no longer be reached is left out; a later advertisement tries again.
+            if (deviceData is null)
+                return;
             device.Name = deviceData.DeviceInformation.Name;
 
 

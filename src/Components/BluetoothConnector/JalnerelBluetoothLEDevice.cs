@@ -24,8 +24,7 @@ public class JalnerelBluetoothLEDevice
     public ulong Address { get; }
     public Colorimeter? Colorimeter { get; internal set; }
     /// <summary>
-    /// Connected means a Colorimeter was built; Disconnect leaves it set, so this stays true
-    /// afterwards.
+    /// Connected means a Colorimeter was built; Disconnect clears it.
     /// </summary>
     public bool IsConnected { get => this.Colorimeter is not null; }
     private Action<string> SendMessage { get; set; }
@@ -67,6 +66,9 @@ public class JalnerelBluetoothLEDevice
                     else
                     {
                         // Couldn't connect, leave it alone...
+                        foreach (GattDeviceService obtained in availableServices.Services)
+                            obtained.Dispose();
+                        device.Dispose();
                         return false;
                     }
                 }
@@ -80,6 +82,7 @@ public class JalnerelBluetoothLEDevice
 
                 return true;
             }
+            device.Dispose();
         }
         return false;
     }
@@ -88,12 +91,16 @@ public class JalnerelBluetoothLEDevice
     {
         if (this.Colorimeter is not null)
         {
+            GattCharacteristic? readings = this.Colorimeter.GetCharacteristic("02401525-815e-4188-cb44-701c1e28e56c");
+            if (readings is not null)
+                readings.ValueChanged -= this.Charateristic_ValueChanged;
             foreach (GattDeviceServiceWithCharacteristics service in this.Colorimeter.Services)
             {
                 service.Service.Dispose();
             }
         }
         this.Colorimeter?.Device.Dispose();
+        this.Colorimeter = null;
     }
 
     #endregion
@@ -191,8 +198,8 @@ public class JalnerelBluetoothLEDevice
                 GattCommunicationStatus status = await spectrometerCharacteristic.WriteClientCharacteristicConfigurationDescriptorAsync(GattClientCharacteristicConfigurationDescriptorValue.Notify);
                 if (status == GattCommunicationStatus.Success)
                 {
-                    // Each successful call adds the handler again, so calling twice delivers every
-                    // reading twice.
+                    // Removed first, so that calling again does not deliver every reading twice.
+                    spectrometerCharacteristic.ValueChanged -= this.Charateristic_ValueChanged;
                     spectrometerCharacteristic.ValueChanged += this.Charateristic_ValueChanged;
                     return $"Successfully connected {spectrometerCharacteristic.Service.Session.SessionStatus}";
                 }

@@ -93,7 +93,7 @@ namespace Jalnerel.Colorimeter.Components.Project
 		}
 
 		/// <summary>
-		/// Used when a file could not be read: keeps the path but starts with a fresh default
+		/// Used when a file holds no project: keeps the path but starts with a fresh default
 		/// project, so a later save overwrites that file.
 		/// </summary>
 		public ProjectManager(string path, TreeView tvProjects)
@@ -336,8 +336,8 @@ namespace Jalnerel.Colorimeter.Components.Project
 		}
 
 		/// <summary>
-		/// Reads the whole file, inflates it and deserialises it; on any failure it returns a fresh
-		/// default project bound to the same path, not null.
+		/// Reads the whole file, inflates it and deserialises it; returns null when the file cannot
+		/// be read, so callers keep the project they have.
 		/// </summary>
 		public static ProjectManager? LoadProject(string path, TreeView tvProjects)
 		{
@@ -370,7 +370,7 @@ namespace Jalnerel.Colorimeter.Components.Project
 			catch
 			{
 				// Doesn't really matter whether it's the XML that's wrong or the Project object 
-				return new ProjectManager(path, tvProjects);
+				return null;
 			}
 			finally
 			{

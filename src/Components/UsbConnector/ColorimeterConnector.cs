@@ -49,9 +49,8 @@ namespace Jalnerel.Colorimeter.Components.UsbConnector
 				// check for disconnect
 				if (connected)
 				{
-					// Any kept port not yet marked as a colorimeter counts as a disconnect, even
-					// if another port is one.
-					if (_myPorts.Count == 0 || _myPorts.Any(p => !p.Value.IsColorimeter))
+					// A disconnect is when no kept port is marked as a colorimeter any more.
+					if (_myPorts.Count == 0 || !_myPorts.Any(p => p.Value.IsColorimeter))
 					{
 						connected = false;
 						Disconnected?.Invoke(this, null);
@@ -102,7 +101,8 @@ namespace Jalnerel.Colorimeter.Components.UsbConnector
 								oPort.DataReceived += oPort_DataReceived;
 								// Add throws if the port name is already a key, which lands in the
 								// catch below and disposes the new port.
-								_myPorts.Add(port, new ColorimeterPort(oPort));
+								lock (_myPorts)
+									_myPorts.Add(port, new ColorimeterPort(oPort));
 							}
 							else
 								oPort.Close();
@@ -142,8 +142,9 @@ namespace Jalnerel.Colorimeter.Components.UsbConnector
 
 					// Removal happens after the loop because the dictionary cannot change while
 					// its keys are enumerated.
-					foreach (string x in deleteList)
-						_myPorts.Remove(x);
+					lock (_myPorts)
+						foreach (string x in deleteList)
+							_myPorts.Remove(x);
 					await delay(500, ct);
 				}
 
@@ -162,13 +163,32 @@ namespace Jalnerel.Colorimeter.Components.UsbConnector
 
 			// Runs on the serial port's event thread, so handlers of ReadingReceived and
 			// SendMessage are called off the UI thread.
-			string lineIn = sp.ReadLine().Trim();
+			// ReadLine throws when the scan loop closes the port, which also ends a wait for the
+			// rest of a partial line.
+			string lineIn;
+			try
+			{
+				lineIn = sp.ReadLine().Trim();
+			}
+			catch
+			{
+				return;
+			}
+
 			D.Write("Line in: " + lineIn);
 			SendMessage?.Invoke(this, $"Got some data: {lineIn}");
 			if (lineIn == "cal" || matchAnyReading.IsMatch(lineIn))
 			{
-				_myPorts[sp.PortName].LastReceivedData = DateTime.Now;
-				_myPorts[sp.PortName].IsColorimeter = true;
+				// The scan loop adds and removes ports on another thread.
+				lock (_myPorts)
+				{
+					if (_myPorts.TryGetValue(sp.PortName, out ColorimeterPort? kept))
+					{
+						kept.LastReceivedData = DateTime.Now;
+						kept.IsColorimeter = true;
+					}
+				}
+
 				Reading = new ColorimeterReading(lineIn);
 				ReadingReceived?.Invoke(this, (ColorimeterReading)Reading);
 			}
@@ -177,6 +197,9 @@ namespace Jalnerel.Colorimeter.Components.UsbConnector
 		public void Dispose()
 		{
 			cts.Cancel();
+			lock (_myPorts)
+				foreach (ColorimeterPort kept in _myPorts.Values)
+					kept.Port.Close();
 			GC.SuppressFinalize(this);
 		}
 	}
