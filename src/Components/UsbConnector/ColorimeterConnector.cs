@@ -163,8 +163,8 @@ namespace Jalnerel.Colorimeter.Components.UsbConnector
 
 			// Runs on the serial port's event thread, so handlers of ReadingReceived and
 			// SendMessage are called off the UI thread.
-			// ReadLine throws when the scan loop closes the port, which also ends a wait for the
-			// rest of a partial line.
+			// A failed read, such as one cut off when the scan loop closes the port, ends the
+			// handler.
 			string lineIn;
 			try
 			{
