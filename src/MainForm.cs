@@ -20,7 +20,7 @@ public partial class MainForm : Form, ILocalizedForm
     private bool colorimeterConnected;
     private readonly CurrentReading _currentReading;
 
-    public MainForm(CurrentReading currentReading, Jalnerel.Colorimeter.Components.ProgramArguments arguments)
+    public MainForm(CurrentReading currentReading, ProgramArguments arguments)
     {
         _currentReading = currentReading;
         // An empty string means no file was passed. MainForm_Load checks for this sentinel.
@@ -451,7 +451,7 @@ public partial class MainForm : Form, ILocalizedForm
         if (dialogSaveFile.ShowDialog() != DialogResult.OK)
             return;
 
-        PM.SaveProject($@"{dialogSaveFile.FileName}");
+        PM.SaveProject(dialogSaveFile.FileName);
         ChangeTitle(dialogSaveFile.FileName);
     }
 
@@ -463,7 +463,7 @@ public partial class MainForm : Form, ILocalizedForm
         if (dialogSaveFile.ShowDialog() != DialogResult.OK)
             return;
 
-        PM.SaveProject($@"{dialogSaveFile.FileName}");
+        PM.SaveProject(dialogSaveFile.FileName);
         ChangeTitle(dialogSaveFile.FileName);
     }
 

@@ -16,8 +16,7 @@ namespace Jalnerel.Colorimeter.Components
 
             // Rounds to three decimals through text in the current culture, so a comma decimal
             // separator must parse back the same way.
-            var t3 = result.ToString("#.000");
-            result = (float)Convert.ToDecimal(t3);
+            result = (float)Convert.ToDecimal(result.ToString("#.000"));
 
             return result;
         }
@@ -31,8 +30,7 @@ namespace Jalnerel.Colorimeter.Components
             // Takes percent, not a fraction: 44.668 gives about 0.35, and 100 gives 0.
             result = (float)(2 - Math.Log10(transmittance));
 
-            var t3 = result.ToString("#.000");
-            result = (float)Convert.ToDecimal(t3);
+            result = (float)Convert.ToDecimal(result.ToString("#.000"));
 
             return result;
         }

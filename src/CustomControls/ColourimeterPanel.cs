@@ -129,7 +129,6 @@ public partial class ColourimeterPanel : UserControl
                     labReading.Text = reading.Absorbtion.ToString("0.000");
                 else
                     labReading.Text = reading.Transmission.ToString("###.00");
-#pragma warning disable CS0168 // The variable 'e' is declared but never used
             }
             else
             {
@@ -137,8 +136,7 @@ public partial class ColourimeterPanel : UserControl
                 ResetColours(false);
             }
         }
-        catch (Exception e) { }
-#pragma warning restore CS0168 // The variable 'e' is declared but never used
+        catch { }
     }
 
     /// <summary>

@@ -145,7 +145,6 @@ namespace Jalnerel.Colorimeter.Components.Project
 				ImageKey = "Jalnerel.Colorimeter.Icons.Project.ico",
 				SelectedImageKey = "Jalnerel.Colorimeter.Icons.Project.ico"
 			};
-			TreeNode projectNode = prNode;
 			foreach (Experiment e in P.Experiments)
 			{
 				var tn = new TreeNode(e.Name)
@@ -177,10 +176,10 @@ namespace Jalnerel.Colorimeter.Components.Project
 					tn.Nodes.Add(ts);
 				}
 
-				projectNode.Nodes.Add(tn);
+				prNode.Nodes.Add(tn);
 			}
 
-			tvProjects.Nodes.Add(projectNode);
+			tvProjects.Nodes.Add(prNode);
 		}
 
 		public Guid GetExperimentForSequence(Guid sId)

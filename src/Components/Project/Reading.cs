@@ -54,8 +54,8 @@ namespace Jalnerel.Colorimeter.Components.Project
 			get
 			{
 				// Zero transmittance would give an unbounded absorbance, so it is capped at 3.0.
-				if (Convert.ToDecimal(_transmittance) == (decimal)0.0)
-					return (float)3.0;
+				if (Convert.ToDecimal(_transmittance) == 0m)
+					return 3.0f;
 				return Conversion.Absorbance(_transmittance);
 			}
 		}
@@ -135,8 +135,7 @@ namespace Jalnerel.Colorimeter.Components.Project
 						}
 				}
 
-				string test = value;
-				var tR = (float)Convert.ToDecimal(test[2..]);
+				var tR = (float)Convert.ToDecimal(value[2..]);
 				tR /= 10.0f;
 				return new Reading("", tR, "", ReadingType.LABEL, c);
 			}
@@ -158,13 +157,13 @@ namespace Jalnerel.Colorimeter.Components.Project
 				{
 					if (Type != ReadingType.LABEL)
 					{
-						return Convert.ToDecimal(X).CompareTo(Convert.ToDecimal(((Reading)obj).X));
+						return Convert.ToDecimal(X).CompareTo(Convert.ToDecimal(reading.X));
 					}
 					else
 					{
 						if (X == null)
 							return 0;
-						return X.CompareTo(((Reading)obj).X);
+						return X.CompareTo(reading.X);
 					}
 				}
 				else

@@ -51,7 +51,6 @@ namespace Jalnerel.Colorimeter.Components.Project
 			Readings = new SortableBindingList<Reading>();
 			Name = string.Empty;
 			Description = string.Empty;
-			DateStamp = DateTime.Now;
 		}
 
 		/// <summary>
@@ -89,14 +88,14 @@ namespace Jalnerel.Colorimeter.Components.Project
 
 				if (Readings.Count > 0)
 				{
-					for (int i = 0, loopTo = Readings.Count - 1; i <= loopTo; i++)
+					for (int i = 0; i < Readings.Count; i++)
 					{
 						try
 						{
 							// SortedList rejects duplicate keys, so repeated X values throw and
 							// are skipped; this only affects the ordering of keys, not which min
 							// and max are found.
-							xOrder.Add((float)Convert.ToDecimal(Readings[i].X), (byte)0);
+							xOrder.Add((float)Convert.ToDecimal(Readings[i].X), 0);
 						}
 						catch
 						{
@@ -106,7 +105,7 @@ namespace Jalnerel.Colorimeter.Components.Project
 						{
 							try
 							{
-								yOrder.Add(Readings[i].Absorbance, (byte)0);
+								yOrder.Add(Readings[i].Absorbance, 0);
 							}
 							catch
 							{
@@ -116,7 +115,7 @@ namespace Jalnerel.Colorimeter.Components.Project
 						{
 							try
 							{
-								yOrder.Add(Readings[i].Transmittance, (byte)0);
+								yOrder.Add(Readings[i].Transmittance, 0);
 							}
 							catch
 							{

@@ -96,7 +96,7 @@ namespace Jalnerel.Colorimeter.Components.UsbConnector
 							await delay(2000, ct);
 							// Only a port that has sent something within the 2 second wait is
 							// kept; silent ports are closed.
-							if (oPort.BytesToRead > 0L)
+							if (oPort.BytesToRead > 0)
 							{
 								oPort.DataReceived += oPort_DataReceived;
 								// Add throws if the port name is already a key, which lands in the
@@ -126,7 +126,7 @@ namespace Jalnerel.Colorimeter.Components.UsbConnector
 						{
 							// A port counts as dead after 5 seconds without a recognised line;
 							// unrecognised lines do not refresh the time.
-							if (_myPorts[port].LastReceivedData.AddSeconds(5d) < DateTime.Now)
+							if (_myPorts[port].LastReceivedData.AddSeconds(5) < DateTime.Now)
 							{
 								D.Write("Port " + port + " not responding");
 								_myPorts[port].Port.DataReceived -= oPort_DataReceived;
@@ -190,7 +190,7 @@ namespace Jalnerel.Colorimeter.Components.UsbConnector
 				}
 
 				Reading = new ColorimeterReading(lineIn);
-				ReadingReceived?.Invoke(this, (ColorimeterReading)Reading);
+				ReadingReceived?.Invoke(this, Reading);
 			}
 		}
 	
