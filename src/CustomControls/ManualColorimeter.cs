@@ -15,14 +15,14 @@ public partial class ManualColorimeter : UserControl
             if (!decimal.TryParse(txtReading.Text, out decimal d))
                 return null;
 
-            float type = (float)d;
+            float transmission = (float)d;
             ColorimeterReadingType t = ColorimeterReadingType.TRANSMITTANCE;
             if (radAbsorbance.Checked)
             {
                 t = ColorimeterReadingType.ABSORBANCE;
                 // In absorbance mode the typed value is passed through Conversion.Transmittance
                 // before being stored.
-                type = Components.Conversion.Transmittance((float)d);
+                transmission = Components.Conversion.Transmittance((float)d);
             }
 
             // Red is used whenever neither Green nor Blue is checked.
@@ -33,7 +33,7 @@ public partial class ManualColorimeter : UserControl
             else if (radBlue.Checked)
                 c = ColorimeterColor.Blue;
 
-            return new(type, t, c);
+            return new(transmission, t, c);
         }
     }
 

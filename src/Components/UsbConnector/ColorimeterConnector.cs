@@ -44,7 +44,7 @@ namespace Jalnerel.Colorimeter.Components.UsbConnector
 		{
 			// Every wait also re-checks the connection state, so Connected and Disconnected fire
 			// only on a change of the connected flag, each with a null reading.
-			Func<int, CancellationToken, Task> delay = async (int i, CancellationToken y) =>
+			Func<int, CancellationToken, Task> delay = async (int milliseconds, CancellationToken token) =>
 			{
 				// check for disconnect
 				if (connected)
@@ -62,7 +62,7 @@ namespace Jalnerel.Colorimeter.Components.UsbConnector
 					Connected?.Invoke(this, null);
 				}
 
-				await Task.Delay(i, y);
+				await Task.Delay(milliseconds, token);
 			};
 
 			while (!ct.IsCancellationRequested)
@@ -76,7 +76,7 @@ namespace Jalnerel.Colorimeter.Components.UsbConnector
 					{
 						SendMessage?.Invoke(this, "Connecting to port: " + oPort.PortName);
 						// Open it - SerialPort doesn't have a timeout so do the checks in a task
-						var openToken = await Task.Run(() =>
+						var opened = await Task.Run(() =>
 						{
 							try
 							{
@@ -89,7 +89,7 @@ namespace Jalnerel.Colorimeter.Components.UsbConnector
 							}
 						});
 
-						if (openToken)
+						if (opened)
 						{
 							D.Write("Opened port: " + oPort.PortName);
 							SendMessage?.Invoke(this, "Opened port: " + oPort.PortName);
