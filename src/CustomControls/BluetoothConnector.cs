@@ -4,10 +4,6 @@ using Jalnerel.Colorimeter.Components.ColorimeterSupport;
 using Jalnerel.Colorimeter.Components.Localization;
 using Windows.Devices.Bluetooth;
 using Windows.Devices.Bluetooth.Advertisement;
-using static System.Windows.Forms.ListViewItem;
-using static System.Windows.Forms.ScrollableControl;
-using static System.Windows.Forms.VisualStyles.VisualStyleElement;
-
 
 namespace Jalnerel.Colorimeter.CustomControls;
 
